@@ -26,7 +26,7 @@ namespace evleren.admin
         private void GetEditInfo(string ID)
         {
             string sqlStr = "Select * From Kr_Site where ID=1";
-            DataSet bd = sk.sql.CreateDataSet(sqlStr);
+            DataSet bd = sk.SqlHelper.CreateDataSet(sqlStr);
             foreach (DataRow dr in bd.Tables[0].Rows)
             {
 
@@ -63,7 +63,7 @@ namespace evleren.admin
             string email1 = this.email1TextBox.Text;
 
             string sqlStr = "UPDATE Kr_Site set viewFlag=" + viewFlag + ",CompanyName='" + SqlText(SiteName) + "',SiteName='" + SqlText(SiteName) + "',Domainname='" + SqlText(Domainname) + "',SiteDir='" + SqlText(SiteDir) + "',Keywords='" + SqlText(Keywords) + "',Descriptions='" + SqlText(Descriptions) + "',Copyright='" + SqlText(Copyright) + "',Tips='" + SqlText(Tips) + "',qq1='" + SqlText(qq1) + "',tel1='" + SqlText(tel1) + "',msn1='" + SqlText(msn1) + "',email1='" + SqlText(email1) + "'WHERE ID =1";
-            sk.sql.dosql(sqlStr);
+            sk.SqlHelper.dosql(sqlStr);
             bool yes = evleren.sk.GetInc.UpXml("viewFlag", Convert.ToString(viewFlag));
             bool yes2 = evleren.sk.GetInc.UpXml("Tips", Tips);
             bool yes3 = evleren.sk.GetInc.UpXml("Domainname", Domainname);

@@ -159,7 +159,7 @@ namespace evleren.sk
                 {
                     string strRes = "";
                     strRes = "Select * From Kr_PagesSort where SortID=" + Convert.ToInt32(dr["ParentID"].ToString());
-                    DataSet dsRes = evleren.sk.sql.CreateDataSet(strRes);
+                    DataSet dsRes = evleren.sk.SqlHelper.CreateDataSet(strRes);
                     foreach (DataRow drRes in dsRes.Tables[0].Rows)
                     {
                         // The trailing " >" is written only when there is a parent row; with no
@@ -187,7 +187,7 @@ namespace evleren.sk
             // ParentID=2 is fixed here as the root of the header menu. "where ViewFlag" with no
             // comparison relies on the database treating the column itself as a truth value.
             string strRes = "Select * From Kr_Menu where ViewFlag and ParentID=2 Order By SortSeq";
-            DataSet dsRes = evleren.sk.sql.CreateDataSet(strRes);
+            DataSet dsRes = evleren.sk.SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 //头部显示菜单
@@ -228,7 +228,7 @@ namespace evleren.sk
         {
             string menu = "";
             string strRes = "Select * From Kr_Menu where ViewFlag and ParentID=" + ToSqlInt(id) + " Order By SortSeq";
-            DataSet dsRes = evleren.sk.sql.CreateDataSet(strRes);
+            DataSet dsRes = evleren.sk.SqlHelper.CreateDataSet(strRes);
             // Returns an empty string when there are no children, so the sub menu div stays empty
             // rather than holding an empty list.
             if (dsRes.Tables.Count != 0 && dsRes.Tables[0].Rows.Count != 0)
@@ -347,7 +347,7 @@ namespace evleren.sk
         public static DataSet LoadPageDate(string id)
         {
             string strRes = "Select * From Kr_PagesSort where SortID=" + ToSqlInt(id);
-            DataSet ds = sql.CreateDataSet(strRes);
+            DataSet ds = SqlHelper.CreateDataSet(strRes);
             return ds;
         }
         #endregion
@@ -356,7 +356,7 @@ namespace evleren.sk
         public static DataSet LoadProductSortPageDate(string id)
         {
             string strRes = "Select * From Kr_ProductSort where SortID=" + ToSqlInt(id);
-            DataSet ds = sql.CreateDataSet(strRes);
+            DataSet ds = SqlHelper.CreateDataSet(strRes);
             return ds;
         }
         #endregion
@@ -365,7 +365,7 @@ namespace evleren.sk
         public static DataSet LoadProductDate(string id)
         {
             string strRes = "Select * From Kr_Product where ID=" + ToSqlInt(id);
-            DataSet ds = sql.CreateDataSet(strRes);
+            DataSet ds = SqlHelper.CreateDataSet(strRes);
             return ds;
         }
         #endregion
@@ -394,7 +394,7 @@ namespace evleren.sk
         {
             string Content = "";
             string strRes = "Select * From SK_About where ID=" + ToSqlInt(id);
-            DataSet dsRes = sql.CreateDataSet(strRes);
+            DataSet dsRes = SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 Content = Content + drRes["Content"].ToString();
@@ -434,7 +434,7 @@ namespace evleren.sk
             string Content = "";
             // Quotes are doubled so a tag name stays inside the SQL string literal.
             string strRes = "Select * From Kr_Tag where TagName='" + TagName.Replace("'", "''") + "'";
-            DataSet dsRes = sql.CreateDataSet(strRes);
+            DataSet dsRes = SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 TagType = drRes["TagType"].ToString();
@@ -465,7 +465,7 @@ namespace evleren.sk
         {
             string OutPut = "";
             string strRes = "Select * From SK_About where ID = " + ToSqlInt(id);
-            DataSet dsRes = sql.CreateDataSet(strRes);
+            DataSet dsRes = SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 OutPut=drRes["Content"].ToString(); 
@@ -486,7 +486,7 @@ namespace evleren.sk
             OutPut += "<ul class='TagToNewsList'>\r\n";
             // N comes from GetListN; "top 0" returns no rows, leaving just an empty list.
             string strRes = "Select top " + N + " * From Kr_News where SortID=" + SortID;
-            DataSet dsRes = sql.CreateDataSet(strRes);
+            DataSet dsRes = SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 Content = drRes["Content"].ToString();
@@ -565,7 +565,7 @@ namespace evleren.sk
             // with ID 0 unless such a row exists.
             string TemplateID = "0";
             string strRes = "Select * From Kr_PagesSort where SortID=" + ToSqlInt(PageID);
-            DataSet dsRes = sql.CreateDataSet(strRes);
+            DataSet dsRes = SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 TemplateID = drRes["Template"].ToString();
@@ -580,7 +580,7 @@ namespace evleren.sk
             // Falls back to Site.Master when no template row matches.
             string TemplateName = "Site.Master";
             string strRes = "Select * From Kr_Template where ID=" + ToSqlInt(TemplateID);
-            DataSet dsRes = sql.CreateDataSet(strRes);
+            DataSet dsRes = SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 TemplateName = drRes["TemplateName"].ToString();

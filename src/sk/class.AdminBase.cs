@@ -56,7 +56,7 @@ namespace evleren.sk
 
 
             string sqlStr = "Select * From Kr_Admin where AdminName='" + SqlText(Login_AdminName) + "' and Password='" + Class.MD5(Login_Password) + "'";
-            DataSet myDataSet = sk.sql.CreateDataSet(sqlStr);
+            DataSet myDataSet = sk.SqlHelper.CreateDataSet(sqlStr);
             if (myDataSet.Tables[0].Rows.Count > 0)
             {
                 AdminName = myDataSet.Tables[0].Rows[0]["AdminName"].ToString();
@@ -82,7 +82,7 @@ namespace evleren.sk
                 string strLastTime = System.DateTime.Now.ToString();
                 string strLastIP = this.Page.Request.UserHostAddress;
                 sqlStr = "UPDATE Kr_Admin set LastLoginTime='" + SqlText(strLastTime) + "' ,LastLoginIP='" + SqlText(strLastIP) + "' where AdminName='" + SqlText(AdminName) + "'";
-                sk.sql.dosql(sqlStr);
+                sk.SqlHelper.dosql(sqlStr);
 
 
 
@@ -115,7 +115,7 @@ namespace evleren.sk
         {
             string Mark = "";
             string sqlStr = "Select * From Kr_Role where Role='" + SqlText(Role) + "'";
-            DataSet myDataSet = sk.sql.CreateDataSet(sqlStr);
+            DataSet myDataSet = sk.SqlHelper.CreateDataSet(sqlStr);
             if (myDataSet.Tables[0].Rows.Count > 0)
             {
                 Mark = myDataSet.Tables[0].Rows[0]["Mark"].ToString();

@@ -64,7 +64,7 @@ namespace evleren.admin.Product
             // SortID is converted to int before it is joined into the SQL text, so a non-numeric
             // value throws FormatException instead of reaching the query.
             string CommandText = "select * from Kr_ProductSort where SortID=" + System.Convert.ToInt32(Request["SortID"]);
-            DataSet rs = sk.sql.CreateDataSet(CommandText);
+            DataSet rs = sk.SqlHelper.CreateDataSet(CommandText);
             // If no row matches, the form stays blank and "0" is returned; with several rows the
             // last one wins.
             foreach (System.Data.DataRow row in rs.Tables[0].Rows)
@@ -96,7 +96,7 @@ namespace evleren.admin.Product
             string CommandText = "Select SortName,SortID,ParentID From Kr_ProductSort where ParentID=" + nParentID + " Order By SortSeq";
 
 
-            DataSet rs = sk.sql.CreateDataSet(CommandText);
+            DataSet rs = sk.SqlHelper.CreateDataSet(CommandText);
             n++;
             foreach (System.Data.DataRow row in rs.Tables[0].Rows)
             {

@@ -38,7 +38,7 @@ namespace evleren.Template.web001.product
             int PLDisplay = 0;
             string PLDisplayCS = "";
             string strRes = "Select * From Kr_ProductSort where SortID=" + SortID;
-            DataSet dsRes = evleren.sk.sql.CreateDataSet(strRes);
+            DataSet dsRes = evleren.sk.SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 PLDisplayCS = drRes["PLDisplayCS"].ToString();
@@ -97,7 +97,7 @@ namespace evleren.Template.web001.product
             // Several rows with the same SortID would have their contents joined in SortSeq order
             // inside one div.
             string strRes = "Select * From Kr_ProductSort where SortID=" + SortID + " Order By SortSeq";
-            DataSet dsRes = evleren.sk.sql.CreateDataSet(strRes);
+            DataSet dsRes = evleren.sk.SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 OutWeb += drRes["Content"].ToString();
@@ -139,7 +139,7 @@ namespace evleren.Template.web001.product
             }
             OutWeb += "<div class=\"productlist\" style=\"position:relative;float:left;margin-top:20px;width:100%;border: dotted 0px #f00;\">";
             string strRes = "Select * From Kr_Product where SortID=" + SortID + " Order By id";
-            DataSet dsRes = evleren.sk.sql.CreateDataSet(strRes);
+            DataSet dsRes = evleren.sk.SqlHelper.CreateDataSet(strRes);
             int SN = 0;
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
@@ -159,7 +159,7 @@ namespace evleren.Template.web001.product
             // Products of direct child categories are added after the parent's own products, in
             // the same list. Deeper levels are not included.
             string strRs = "Select * From Kr_ProductSort where ParentID=" + SortID + " Order By SortID";
-            DataSet dsRs = evleren.sk.sql.CreateDataSet(strRs);
+            DataSet dsRs = evleren.sk.SqlHelper.CreateDataSet(strRs);
             foreach (DataRow drRs in dsRs.Tables[0].Rows)
             {
                 OutWeb += GetProductlist_1z(drRs["SortID"].ToString());
@@ -180,7 +180,7 @@ namespace evleren.Template.web001.product
         {
             string OutWeb = "";
             string strRes = "Select * From Kr_Product where SortID=" + SortID + " Order By ID";
-            DataSet dsRes = evleren.sk.sql.CreateDataSet(strRes);
+            DataSet dsRes = evleren.sk.SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 OutWeb += "<li><a href=\"ProductView.aspx?SortID=" + drRes["SortID"].ToString() + "&ID=" + drRes["ID"].ToString() + "\"><img src=\"" + drRes["SmallPic"].ToString() + "\" /><br/>" + drRes["ProductName"].ToString() + "</a></li>";
@@ -222,7 +222,7 @@ namespace evleren.Template.web001.product
             }
             OutWeb += "<div class=\"productlist\" style=\"position:relative;float:left;margin-top:20px;width:100%;border: dotted 0px #f00;\">";
             string strRes = "Select * From Kr_Product where SortID=" + SortID + " Order By id";
-            DataSet dsRes = evleren.sk.sql.CreateDataSet(strRes);
+            DataSet dsRes = evleren.sk.SqlHelper.CreateDataSet(strRes);
             int SN = 0;
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
@@ -242,7 +242,7 @@ namespace evleren.Template.web001.product
 
             // Direct child categories only, listed in SortID order after the parent's products.
             string strRs = "Select * From Kr_ProductSort where ParentID=" + SortID + " Order By SortID";
-            DataSet dsRs = evleren.sk.sql.CreateDataSet(strRs);
+            DataSet dsRs = evleren.sk.SqlHelper.CreateDataSet(strRs);
             foreach (DataRow drRs in dsRs.Tables[0].Rows)
             {
                 OutWeb += GetProductlist_2z(drRs["SortID"].ToString());
@@ -259,7 +259,7 @@ namespace evleren.Template.web001.product
         {
             string OutWeb = "";
             string strRes = "Select * From Kr_Product where SortID=" + SortID + " Order By ID";
-            DataSet dsRes = evleren.sk.sql.CreateDataSet(strRes);
+            DataSet dsRes = evleren.sk.SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 OutWeb += "<li style=\"\"><div style='float:left;'><a href=\"ProductView.aspx?SortID=" + drRes["SortID"].ToString() + "&ID=" + drRes["ID"].ToString() + "\"><img src=\"" + drRes["SmallPic"].ToString() + "\" /></a></div><div class='txt'><a href=\"ProductView.aspx?SortID=" + drRes["SortID"].ToString() + "&ID=" + drRes["ID"].ToString() + "\">" + drRes["ProductName"].ToString() + "</a><br>" + drRes["Abstract"].ToString().Replace("\r\n", "<br>") + "</div></li>";
@@ -300,7 +300,7 @@ namespace evleren.Template.web001.product
             OutWeb += "<div style='float:left;text-align:left;width:102px;height:20px;margin-left:2px;background:#ccc;'>字段三</div>";
             OutWeb += "</div>";
             string strRes = "Select * From Kr_Product where SortID=" + SortID + " Order By id";
-            DataSet dsRes = evleren.sk.sql.CreateDataSet(strRes);
+            DataSet dsRes = evleren.sk.SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 OutWeb += "<li>";

@@ -1,0 +1,1 @@
+<%@ Application Inherits="evleren.Global" Language="C#" %>
