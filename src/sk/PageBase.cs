@@ -116,9 +116,7 @@ namespace evleren.sk
                 }
                 if (PageTyle == "product")
                 {
-                    // This branch runs only when SortName is empty, so the product title comes out
-                    // as "-" plus the company name.
-                    if (string.IsNullOrEmpty(dr["SortName"].ToString()))
+                    if (!string.IsNullOrEmpty(dr["SortName"].ToString()))
                     {
                         SPTitle = dr["SortName"].ToString() + "-" + GetInc.ToName("CompanyName");
                     }
@@ -203,7 +201,7 @@ namespace evleren.sk
                 {
                     Str1 += "<ul style=\"margin-left: 2px;\">";
                     //读取文件内容
-                    Str1 += GetWebContent(drRes["PageUrl"].ToString() + "/menu.aspx");
+                    Str1 += GetWebContent("/" + drRes["PageUrl"].ToString() + "/menu.aspx");
                     Str1 += "</ul>";
                 }
                 else
@@ -247,13 +245,13 @@ namespace evleren.sk
         #region 读取网上页面内容  ReadAspxContent(string Url)
         /// <summary>
         /// Server.Execute runs the page inside the current request and captures its output in the
-        /// writer, with no network round trip.
+        /// writer, with no network round trip. The path is taken from the template directory SiteDir.
         /// </summary>
         public static string ReadAspxContent(string path)
         {
             #region 读取文件信息*.aspx页面
             StringWriter sw = new StringWriter();
-            HttpContext.Current.Server.Execute(path, sw);
+            HttpContext.Current.Server.Execute(GetInc.ToName("SiteDir") + "/" + path, sw);
             //返回结果
             string content = sw.ToString();
             return content;

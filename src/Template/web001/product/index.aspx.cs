@@ -144,11 +144,10 @@ namespace evleren.Template.web001.product
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
                 SN++;
-                // Both branches emit the same markup, so SN only counts the products and changes
-                // nothing in the output.
+                // The last item of a row drops its right margin so that the row fits the width.
                 if (SN % RowsN == 0)
                 {
-                    OutWeb += "<li><a href=\"ProductView.aspx?SortID=" + drRes["SortID"].ToString() + "&ID=" + drRes["ID"].ToString() + "\"><img src=\"" + drRes["SmallPic"].ToString() + "\" /><br/>" + drRes["ProductName"].ToString() + "</a></li>";
+                    OutWeb += "<li style=\"margin-right:0px;\"><a href=\"ProductView.aspx?SortID=" + drRes["SortID"].ToString() + "&ID=" + drRes["ID"].ToString() + "\"><img src=\"" + drRes["SmallPic"].ToString() + "\" /><br/>" + drRes["ProductName"].ToString() + "</a></li>";
                 }
                 else
                 {

@@ -1,0 +1,5 @@
+<%@ Page Language="C#" MasterPageFile="~/Template/web001/Site_index.Master" AutoEventWireup="true" Inherits="evleren.Template.web001.index" %>
+<asp:Content ID="Content2" ContentPlaceHolderID="MainContent" runat="server">
+    <asp:Literal ID="LocateLiteral" runat="server" />
+    <asp:Literal ID="Literal1" runat="server" />
+</asp:Content>

@@ -1,0 +1,2 @@
+<%@ Page Language="C#" %>
+<div class="CopyRight"><%= evleren.sk.GetInc.ToName("Copyright") %></div>

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" %>
+<div class="LeftSort"><h3>产品分类</h3>
+<ul>
+<li><a href="/Template/web001/product/index.aspx?SortID=1">单图产品</a></li>
+<li><a href="/Template/web001/product/index.aspx?SortID=2">三图产品</a></li>
+<li><a href="/Template/web001/product/index.aspx?SortID=3">四图产品</a></li>
+<li><a href="/Template/web001/product/index.aspx?SortID=4">单列图文</a></li>
+<li><a href="/Template/web001/product/index.aspx?SortID=5">双列图文</a></li>
+<li><a href="/Template/web001/product/index.aspx?SortID=6">表格产品</a></li>
+</ul></div>
