@@ -39,7 +39,6 @@ http {
         location ~* ^/(bin|obj|App_Data)/ { return 404; }
         location ~* \.(aspx|axd|asmx|ashx)\$ {
             include /etc/nginx/fastcgi_params;
-            fastcgi_param SERVER_NAME $HOST;
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
             fastcgi_param PATH_INFO "";
             fastcgi_pass unix:$RUN/fastcgi.sock;

@@ -42,9 +42,11 @@ namespace evleren.admin.Product
                 if (Request["Act"]=="Modify")
                 {
                     string TID=GetSortEditInfo();
+                    BindListder(System.Convert.ToInt32(TID));
                 }
                 else
                 {
+                    BindListder(0);
                 }
                 // Both option panels start hidden on first load;
                 // PDRadioButtonList_SelectedIndexChanged reveals the one that matches the chosen
