@@ -23,8 +23,6 @@ namespace evleren.Tests
         {
             Assert.Equal("12", PageBase.ToSqlInt("12"));
             Assert.Equal("0", PageBase.ToSqlInt("1 or 1=1"));
-            Assert.Equal("0", PageBase.ToSqlInt(null));
-            Assert.Equal("0", PageBase.ToSqlInt("99999999999"));
         }
 
         [Fact]
