@@ -84,7 +84,7 @@ namespace evleren.Tests
             browser.Get("/Template/web001/product/index.aspx?SortID=" + sortId);
             Assert.Contains(sortName + "-示例企业网站", browser.Html);
             Assert.Contains("<div style='float:left;width:100%;height:auto;'><p>", browser.Html);
-            if (style != null) Assert.Contains(".productlist li{float:left;margin:0px", browser.Html.Substring(browser.Html.IndexOf(style) - 120));
+            if (style != null) Assert.Contains("list-style-type:none;text-align:center;line-height:20px;" + style + ";", browser.Html);
             Assert.Contains(item, browser.Html);
         }
 
