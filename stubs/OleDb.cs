@@ -46,7 +46,7 @@ namespace System.Data.OleDb
         }
     }
 
-    public class OleDbCommand : IDisposable
+    public class OleDbCommand
     {
         public OleDbCommand(string cmdText, OleDbConnection connection)
         {
@@ -68,8 +68,6 @@ namespace System.Data.OleDb
                 return command.ExecuteNonQuery();
             }
         }
-
-        public void Dispose() { }
 
         internal SqliteCommand ToSqlite()
         {
