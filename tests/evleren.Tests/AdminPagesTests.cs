@@ -94,13 +94,14 @@ namespace evleren.Tests
             Assert.Contains("出错，请求的参数不正确！", Get("/admin/Product/Kr_ProductEdit.aspx?act=Modify&ID=0"));
             Assert.Contains("<option value=\"7\">　├三图子类</option>", Get("/admin/Product/Kr_ProductEdit.aspx"));
             browser.Post("/admin/Product/Kr_ProductEdit.aspx", "viewFlagCheckBox", "on", "TitleTextBox", "测试产品", "SortIDDropDownList1", "1",
-                "SmallPicTextBox", "images/p1.jpg", "AbstractTextBox", "测试简介", "FCKeditor1", "<p>测试详情</p>", "UpdateButton", "保存");
+                "SmallPicTextBox", "images/p1.jpg", "SequenceTextBox", "3", "AbstractTextBox", "测试简介", "FCKeditor1", "<p>测试详情</p>", "UpdateButton", "保存");
             Assert.Contains("alert('添加成功！');", browser.Html);
             string id = Regex.Match(Get("/Template/web001/product/index.aspx?SortID=1"), "ID=(\\d+)\"><img src=\"images/p1.jpg\" /><br/>测试产品</a>").Groups[1].Value;
 
             string url = "/admin/Product/Kr_ProductEdit.aspx?act=Modify&ID=" + id;
             Get(url);
             Assert.Contains("value=\"测试产品\" name=\"TitleTextBox\"", browser.Html);
+            Assert.Contains("value=\"3\" name=\"SequenceTextBox\"", browser.Html);
             Assert.Contains("<option selected=\"selected\" value=\"1\">├单图产品</option>", browser.Html);
             browser.Post(url, "viewFlagCheckBox", "on", "TitleTextBox", "改后产品", "SortIDDropDownList1", "4", "SmallPicTextBox", "images/p1.jpg",
                 "SequenceTextBox", "5", "AbstractTextBox", "改后简介", "FCKeditor1", "<p>改后详情</p>", "UpdateButton", "保存");

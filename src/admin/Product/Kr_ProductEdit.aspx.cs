@@ -201,6 +201,10 @@ namespace evleren.admin.Product
             else
             {
                 iSequence = 0;
+                if (SequenceTextBox.Text.Trim() != string.Empty)
+                {
+                    iSequence = Convert.ToInt32(SequenceTextBox.Text);
+                }
                 OleDbCommand comm = conn.CreateCommand();
                 comm.CommandText = "insert into Kr_Product (viewFlag,Commend,ProductName,SortID,SmallPic,BigPic,t1,t2,Sequence,Abstract,Content,AddTime) values(@viewFlag,@Commend,@ProductName,@SortID,@SmallPic,@BigPic,@t1,@t2,@Sequence,@Abstract,@Content,@AddTime) ";
                 comm.Parameters.AddWithValue("@viewFlag", Convert.ToBoolean(viewFlagCheckBox.Checked));
