@@ -14,6 +14,7 @@ namespace evleren.sk
 
         protected override void OnInit(EventArgs e)
         {
+            base.OnInit(e);
         }
 
 

@@ -65,6 +65,13 @@ namespace evleren.Tests
         }
 
         [Fact]
+        public void AdminBase_RaisesTheInitEventOfItsPages()
+        {
+            browser.Get("/rules.aspx");
+            Assert.Equal("ran", Line("Init"));
+        }
+
+        [Fact]
         public void CheckAdminMark_ReadsTheSignedInCompetence()
         {
             browser.Get("/rules.aspx");

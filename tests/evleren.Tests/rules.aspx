@@ -1,5 +1,6 @@
 <%@ Page Language="C#" Inherits="evleren.sk.AdminBase" %>
 <%-- Test page, copied into the test's copy of the site: calls the helpers that need a running site. --%>
+<script runat="server">void Page_Init(object sender, EventArgs e) { Response.Write("Init=[ran]\n"); }</script>
 <%
     evleren.sk.PageBase pageBase = new evleren.sk.PageBase();
     Response.Write("ReplaceTag=[" + evleren.sk.PageBase.ReplaceTag("a{NoSuchTag}b{company}") + "]\n");
