@@ -145,7 +145,10 @@ namespace evleren.Template.web001.News
 
             if (Request["page"] != null)
             {
-                Page_index = int.Parse(Request["page"]);
+                if (!int.TryParse(Request["page"], out Page_index) || Page_index < 1)
+                {
+                    Page_index = 1;
+                }
             }
 
             string UrlTxt = "";
