@@ -53,6 +53,11 @@ namespace evleren.sk
 		    {
 		        return false;
 		    }
+		    finally
+		    {
+		        message.Dispose();
+		        smtp.Dispose();
+		    }
 		}
     }
 }

@@ -32,13 +32,19 @@ namespace evleren.sk
             OleDbConnection sqlConn = new OleDbConnection(ConnString);
             OleDbCommand sqlComm = new OleDbCommand(strsql, sqlConn);
             sqlComm.CommandType = CommandType.Text;
-            if (sqlConn.State == ConnectionState.Closed)
-                sqlConn.Open();
-            //执行SQL
-            sqlComm.ExecuteNonQuery();
-            if (sqlConn.State == ConnectionState.Open)
-                sqlConn.Close();
-            sqlConn.Dispose();
+            try
+            {
+                if (sqlConn.State == ConnectionState.Closed)
+                    sqlConn.Open();
+                //执行SQL
+                sqlComm.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (sqlConn.State == ConnectionState.Open)
+                    sqlConn.Close();
+                sqlConn.Dispose();
+            }
             return true;
         }
 
