@@ -95,15 +95,15 @@ namespace evleren.sk
         }
         #endregion
 
-        #region SetPageTitle(DataSet ds, string PageTyle)
-        public static string SetPageTitle(DataSet ds, string PageTyle)
+        #region SetPageTitle(DataSet ds, string PageType)
+        public static string SetPageTitle(DataSet ds, string PageType)
         {
             string SPTitle = "";
             // With several rows the last row wins; with no rows the title is an empty string.
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 //从栏目列表加载
-                if (PageTyle == "page")
+                if (PageType == "page")
                 {
                     if (string.IsNullOrEmpty(dr["PageTitle"].ToString()))
                     {
@@ -114,7 +114,7 @@ namespace evleren.sk
                         SPTitle = dr["PageTitle"].ToString();
                     }
                 }
-                if (PageTyle == "product")
+                if (PageType == "product")
                 {
                     if (!string.IsNullOrEmpty(dr["SortName"].ToString()))
                     {
@@ -341,8 +341,8 @@ namespace evleren.sk
         }
         #endregion
 
-        #region LoadPageDate(string id) 加载相关页面的信息
-        public static DataSet LoadPageDate(string id)
+        #region LoadPageData(string id) 加载相关页面的信息
+        public static DataSet LoadPageData(string id)
         {
             string strRes = "Select * From Kr_PagesSort where SortID=" + ToSqlInt(id);
             DataSet ds = SqlHelper.CreateDataSet(strRes);
@@ -350,8 +350,8 @@ namespace evleren.sk
         }
         #endregion
 
-        #region LoadProductSortPageDate(string id) 加载相关产品列表页面的信息
-        public static DataSet LoadProductSortPageDate(string id)
+        #region LoadProductSortPageData(string id) 加载相关产品列表页面的信息
+        public static DataSet LoadProductSortPageData(string id)
         {
             string strRes = "Select * From Kr_ProductSort where SortID=" + ToSqlInt(id);
             DataSet ds = SqlHelper.CreateDataSet(strRes);
@@ -359,8 +359,8 @@ namespace evleren.sk
         }
         #endregion
 
-        #region LoadProductDate(string id) 加载相关内容页面的信息
-        public static DataSet LoadProductDate(string id)
+        #region LoadProductData(string id) 加载相关内容页面的信息
+        public static DataSet LoadProductData(string id)
         {
             string strRes = "Select * From Kr_Product where ID=" + ToSqlInt(id);
             DataSet ds = SqlHelper.CreateDataSet(strRes);

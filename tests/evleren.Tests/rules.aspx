@@ -7,7 +7,7 @@
     Response.Write("InfoContent=[" + evleren.sk.PageBase.GetInfoContent("1") + "|" + evleren.sk.PageBase.GetInfoContent("x") + "]\n");
     Response.Write("TemplateID=[" + pageBase.GetTemplateID("16") + "|" + pageBase.GetTemplateID("999") + "]\n");
     Response.Write("TemplateName=[" + pageBase.GetTemplateName("1") + "|" + pageBase.GetTemplateName("999") + "]\n");
-    Response.Write("Locate=[" + evleren.sk.PageBase.SetLocate(evleren.sk.PageBase.LoadPageDate("17"), "page") + "]\n");
+    Response.Write("Locate=[" + evleren.sk.PageBase.SetLocate(evleren.sk.PageBase.LoadPageData("17"), "page") + "]\n");
     Response.Write("CheckAdmin=[" + CheckAdmin("Product") + "|" + CheckAdmin("Member") + "]\n");
     Response.Write("RoleMark=[" + GetRoleMark("edits") + "|" + GetRoleMark("nobody") + "]\n");
     Response.Write("WriteFile=[" + evleren.sk.PageBase.WriteFile("~/App_Data/Site.config").Contains("<SiteDir>/Template/web001</SiteDir>") + "]\n");

@@ -18,7 +18,7 @@ namespace evleren.Template.web001
         protected void Page_Load(object sender, EventArgs e)
         {
             string PageID = "16";//请定义静态显示的页面ID
-            DataSet ds = LoadPageDate(PageID);
+            DataSet ds = LoadPageData(PageID);
             Page.Title = SetPageTitle(ds, "page");
             Literal1.Text = ReplaceTag(GetPageContent(ds));
             //默认增加幻灯片显示;

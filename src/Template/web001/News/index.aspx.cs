@@ -30,7 +30,7 @@ namespace evleren.Template.web001.News
             }
             string PageID = "18";//请定义静态显示的页面ID;
 
-            DataSet ds = LoadPageDate(PageID);
+            DataSet ds = LoadPageData(PageID);
             Page.Title = SetPageTitle(ds, "page");//读取页面标题;
             LocateLiteral.Text = SetLocate(ds, "product");//设置当前位置;
             Literal1.Text = GetNewsList(SortID);//当前新闻栏目内容;

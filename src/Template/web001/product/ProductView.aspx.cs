@@ -21,8 +21,8 @@ namespace evleren.Template.web001.product
             string SortID = Request["SortID"];
             string PID = Request["ID"];
 
-            DataSet ProductSortDS = LoadProductSortPageDate(SortID);//获取产品分类信息;
-            DataSet ProductDS = LoadProductDate(PID);//获取产品信息;
+            DataSet ProductSortDS = LoadProductSortPageData(SortID);//获取产品分类信息;
+            DataSet ProductDS = LoadProductData(PID);//获取产品信息;
 
             Page.Title = SetPageTitle(ProductSortDS, "product");//读取页面标题;
             Literal1.Text = GetProductContent(ProductDS);//当前产品栏目内容;

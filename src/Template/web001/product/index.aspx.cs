@@ -23,7 +23,7 @@ namespace evleren.Template.web001.product
             // into SQL, so it must stay normalised before any call to them.
             string SortID = ToSqlInt(Request["SortID"]);
             //获取要信息并提示相关信息
-            DataSet ds = LoadProductSortPageDate(SortID);
+            DataSet ds = LoadProductSortPageData(SortID);
             this.Page.Title = SetPageTitle(ds, "product");
 
             // This calls the class's own GetPageContent(string), which hides the PageBase version
