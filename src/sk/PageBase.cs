@@ -155,8 +155,7 @@ namespace evleren.sk
                 }
                 else
                 {
-                    string strRes = "";
-                    strRes = "Select * From Kr_PagesSort where SortID=" + Convert.ToInt32(dr["ParentID"].ToString());
+                    string strRes = "Select * From Kr_PagesSort where SortID=" + Convert.ToInt32(dr["ParentID"].ToString());
                     DataSet dsRes = evleren.sk.SqlHelper.CreateDataSet(strRes);
                     foreach (DataRow drRes in dsRes.Tables[0].Rows)
                     {
@@ -268,24 +267,23 @@ namespace evleren.sk
         public static string GetWebContent(string FilePath)
         {
             #region 读取文件信息File.aspx页面
-            string str1 = HttpContext.Current.Request.ServerVariables["SERVER_NAME"];
-            string str2 = HttpContext.Current.Request.ServerVariables["SERVER_PORT"];
-            StringBuilder str3 = new StringBuilder();
-            str3.Append("http://");
-            str3.Append(str1);
-            if (str2.Length > 0)
+            string serverName = HttpContext.Current.Request.ServerVariables["SERVER_NAME"];
+            string serverPort = HttpContext.Current.Request.ServerVariables["SERVER_PORT"];
+            StringBuilder url = new StringBuilder();
+            url.Append("http://");
+            url.Append(serverName);
+            if (serverPort.Length > 0)
             {
-                str3.Append(":");
-                str3.Append(str2);
+                url.Append(":");
+                url.Append(serverPort);
             }
-            str3.Append(GetInc.ToName("SiteDir"));
-            str3.Append(FilePath);
+            url.Append(GetInc.ToName("SiteDir"));
+            url.Append(FilePath);
 
             WebClient myWebClient = new WebClient();
-            string SiteDir = GetInc.ToName("SiteDir");
             // This makes a second HTTP request back to this same site while the current one is
             // still open. DownloadData throws on any failed response, and nothing here catches it.
-            byte[] myDataBuffer = myWebClient.DownloadData(Convert.ToString(str3));
+            byte[] myDataBuffer = myWebClient.DownloadData(url.ToString());
             // The response bytes are read as UTF-8 whatever charset the page declares.
             string Content = Encoding.UTF8.GetString(myDataBuffer);
             return Content;
@@ -381,7 +379,7 @@ namespace evleren.sk
             string Content = "未知的请求数据！";
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
-                Content = dr["Content"].ToString() + "";
+                Content = dr["Content"].ToString();
             }
             return Content;
         }
@@ -411,11 +409,10 @@ namespace evleren.sk
             foreach (Match m in matches)
             {
                 string findTitle = m.ToString();
-                string TagName = findTitle;
                 // Replace swaps every copy of the tag at once, so later matches of the same tag
                 // find nothing left to replace. A tag with no Kr_Tag row is replaced by an empty
                 // string.
-                Text = Text.Replace(findTitle, GetTagContent(TagName));
+                Text = Text.Replace(findTitle, GetTagContent(findTitle));
             }
             return Text;
         }
@@ -476,7 +473,6 @@ namespace evleren.sk
         private static string GetTagToNewsList(int SortID, int N)
         {
             string OutPut = "";
-            string Content = "";
             string id = "";
             OutPut += "<style>\r\n";
             OutPut += ".TagToNewsList li{list-style-type:none;text-indent:12px;background: url(images/arrow2.gif) no-repeat 0px 50%; }\r\n";
@@ -487,12 +483,11 @@ namespace evleren.sk
             DataSet dsRes = SqlHelper.CreateDataSet(strRes);
             foreach (DataRow drRes in dsRes.Tables[0].Rows)
             {
-                Content = drRes["Content"].ToString();
                 id = drRes["ID"].ToString();
                 // Titles longer than 32 width units, with each CJK character counting as 2, are
                 // cut and end in "...".
-                string strRes0 = getStr(drRes["Title"].ToString(), 32);
-                OutPut += "<li><a href='news/NewsView.aspx?ID=" + id + "&SortID=" + SortID + "' title='" + drRes["Title"].ToString() + "'>" + strRes0 + "</a></li>\r\n";
+                string shortTitle = getStr(drRes["Title"].ToString(), 32);
+                OutPut += "<li><a href='news/NewsView.aspx?ID=" + id + "&SortID=" + SortID + "' title='" + drRes["Title"].ToString() + "'>" + shortTitle + "</a></li>\r\n";
             }
             OutPut += "</ul>\r\n";
             return OutPut;
@@ -599,7 +594,7 @@ namespace evleren.sk
             byte[] s = ascii.GetBytes(str);
             for (int i = 0; i < s.Length; i++)
             {
-                if ((int)s[i] == 63)
+                if (s[i] == 63)
                 {
                     tempLen += 2;
                 }
