@@ -68,5 +68,5 @@ INSERT INTO Kr_Product VALUES (13, 7, '子类一', 1, 0, 'images/p1.jpg', 'image
 INSERT INTO Kr_Role VALUES (1, 'systems', 'SK_Systems');
 INSERT INTO Kr_Role VALUES (2, 'admins', 'SK_Admins');
 INSERT INTO Kr_Role VALUES (3, 'edits', 'SK_Edits');
--- 管理员 admin，密码 admin123（按 Class.MD5 存储）
+-- 管理员 admin，密码 admin123（按 Admin_Login.MD5 存储）
 INSERT INTO Kr_Admin VALUES (1, 'admin', '7bbd73250516f069', 'systems', 'Product|News|Site', '', '');

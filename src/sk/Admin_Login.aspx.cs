@@ -9,7 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
 namespace evleren.sk
 {
-    public class Class : System.Web.UI.Page
+    public class Admin_Login : System.Web.UI.Page
     {
         /// <summary>
         /// 生成MD5码。

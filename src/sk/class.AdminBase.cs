@@ -56,7 +56,7 @@ namespace evleren.sk
             string LastLoginIP = null;
 
 
-            string sqlStr = "Select * From Kr_Admin where AdminName='" + SqlText(Login_AdminName) + "' and Password='" + Class.MD5(Login_Password) + "'";
+            string sqlStr = "Select * From Kr_Admin where AdminName='" + SqlText(Login_AdminName) + "' and Password='" + Admin_Login.MD5(Login_Password) + "'";
             DataSet myDataSet = sk.SqlHelper.CreateDataSet(sqlStr);
             if (myDataSet.Tables[0].Rows.Count > 0)
             {

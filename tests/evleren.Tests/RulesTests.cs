@@ -28,7 +28,7 @@ namespace evleren.Tests
         [Fact]
         public void Md5_IsTheMiddleSixteenHexDigits()
         {
-            Assert.Equal("7bbd73250516f069", Class.MD5("admin123"));
+            Assert.Equal("7bbd73250516f069", Admin_Login.MD5("admin123"));
         }
     }
 

@@ -13,7 +13,7 @@
     Response.Write("WriteFile=[" + evleren.sk.PageBase.WriteFile("~/App_Data/Site.config").Contains("<SiteDir>/Template/web001</SiteDir>") + "]\n");
     Response.Write("ToSQL=[" + evleren.sk.SqlHelper.ToSQL("O'Brien", evleren.sk.SqlHelper.FIELD_TYPE_Text) + "|" + evleren.sk.SqlHelper.ToSQL("", evleren.sk.SqlHelper.FIELD_TYPE_Text)
         + "|" + evleren.sk.SqlHelper.ToSQL("1,5", evleren.sk.SqlHelper.FIELD_TYPE_Number) + "|" + evleren.sk.SqlHelper.Quote("a'b") + "|" + evleren.sk.SqlHelper.Quote(null) + "]\n");
-    evleren.sk.Class.Error("出错了");
+    evleren.sk.Admin_Login.Error("出错了");
     Response.Write("\nWriteFileMissing=[");
     evleren.sk.PageBase.WriteFile("~/App_Data/missing.txt");
     Response.Write("]\n");
