@@ -46,10 +46,10 @@ namespace evleren.admin.Product
 
         private void Page_Load(object sender, EventArgs e)
         {
-            string act = Convert.ToString(Request["ID"]);
-            if (Request["act"] == "Modify" && act != "")
+            string requestId = Convert.ToString(Request["ID"]);
+            if (Request["act"] == "Modify" && requestId != "")
             {
-                int ID = Convert.ToInt32(act);
+                int ID = Convert.ToInt32(requestId);
                 if (ID == 0)
                 {
                     Response.Write("<script language='javascript'>alert('出错，请求的参数不正确！');history.back();</script>");
@@ -57,13 +57,9 @@ namespace evleren.admin.Product
 
                 }
             }
-            else
-            {
-            }
 
             if (!this.IsPostBack)
             {            
-                string lsEditorFolder = "C3";
                 if (Request["act"] == "Modify")
                 {
 
@@ -134,10 +130,10 @@ namespace evleren.admin.Product
             n = n + 1;
             foreach (DataRow dw in ds.Tables[0].Rows)
             {
-                string id = dw.ItemArray[0].ToString();
-                string id2 = dw.ItemArray[1].ToString();
-                string id3 = dw.ItemArray[2].ToString();
-                if (Convert.ToInt32(id3) == 0)
+                string name = dw.ItemArray[0].ToString();
+                string sortId = dw.ItemArray[1].ToString();
+                string parentId = dw.ItemArray[2].ToString();
+                if (Convert.ToInt32(parentId) == 0)
                 {
                     n = 0;
                 }
@@ -146,8 +142,8 @@ namespace evleren.admin.Product
                 {
                     blank += "　";
                 }
-                id = blank + "├" + dw.ItemArray[0].ToString(); ;
-                ListItem item = new ListItem(id, id2);
+                name = blank + "├" + dw.ItemArray[0].ToString();
+                ListItem item = new ListItem(name, sortId);
                 if (Convert.ToInt32(dw.ItemArray[1].ToString()) == SID)
                 {
                     item.Selected = true;
@@ -155,7 +151,7 @@ namespace evleren.admin.Product
                 //将节点加入到一个树节点中，
                 this.SortIDDropDownList1.Items.Add(item);
                 //through the function call ,recursion function the node 
-                Show(Convert.ToInt32(id2), n, SID);
+                Show(Convert.ToInt32(sortId), n, SID);
             }
         }
 
@@ -178,8 +174,8 @@ namespace evleren.admin.Product
                 int.TryParse(Convert.ToString(Request["ID"]), out editId);
             OleDbCommand comm = conn.CreateCommand();
             comm.CommandText = "UPDATE Kr_Product set viewFlag=@viewFlag,Commend=@Commend,ProductName=@ProductName,SortID=@SortID,SmallPic=@SmallPic,BigPic=@BigPic,t1=@t1,t2=@t2,Sequence=@Sequence,Abstract=@Abstract,Content=@Content where ID =@ID";
-                comm.Parameters.AddWithValue("@viewFlag", Convert.ToBoolean(viewFlagCheckBox.Checked));
-                comm.Parameters.AddWithValue("@Commend", Convert.ToBoolean(CommendCheckBox.Checked));
+                comm.Parameters.AddWithValue("@viewFlag", viewFlagCheckBox.Checked);
+                comm.Parameters.AddWithValue("@Commend", CommendCheckBox.Checked);
                 comm.Parameters.AddWithValue("@ProductName", TitleTextBox.Text);
                 comm.Parameters.AddWithValue("@SortID", SortIDDropDownList1.Text);
                 comm.Parameters.AddWithValue("@SmallPic", SmallPicTextBox.Text);
@@ -192,8 +188,8 @@ namespace evleren.admin.Product
                 comm.Parameters.AddWithValue("@ID", editId);
                 comm.Connection = conn;
                 conn.Open();
-                int r = comm.ExecuteNonQuery();
-                if (r > 0)
+                int rows = comm.ExecuteNonQuery();
+                if (rows > 0)
                 {
                     Response.Write("修改成功！");
                 }
@@ -207,8 +203,8 @@ namespace evleren.admin.Product
                 }
                 OleDbCommand comm = conn.CreateCommand();
                 comm.CommandText = "insert into Kr_Product (viewFlag,Commend,ProductName,SortID,SmallPic,BigPic,t1,t2,Sequence,Abstract,Content,AddTime) values(@viewFlag,@Commend,@ProductName,@SortID,@SmallPic,@BigPic,@t1,@t2,@Sequence,@Abstract,@Content,@AddTime) ";
-                comm.Parameters.AddWithValue("@viewFlag", Convert.ToBoolean(viewFlagCheckBox.Checked));
-                comm.Parameters.AddWithValue("@Commend", Convert.ToBoolean(CommendCheckBox.Checked));
+                comm.Parameters.AddWithValue("@viewFlag", viewFlagCheckBox.Checked);
+                comm.Parameters.AddWithValue("@Commend", CommendCheckBox.Checked);
                 comm.Parameters.AddWithValue("@ProductName", TitleTextBox.Text);
                 comm.Parameters.AddWithValue("@SortID", SortIDDropDownList1.Text);
                 comm.Parameters.AddWithValue("@SmallPic", SmallPicTextBox.Text);
@@ -221,8 +217,8 @@ namespace evleren.admin.Product
                 comm.Parameters.AddWithValue("@AddTime", System.DateTime.Now.ToString());
                 comm.Connection = conn;
                 conn.Open();
-                int r = comm.ExecuteNonQuery();
-                if (r > 0)
+                int rows = comm.ExecuteNonQuery();
+                if (rows > 0)
                 {
                     message("添加成功！", "Kr_Product.aspx");
                 }
@@ -239,50 +235,46 @@ namespace evleren.admin.Product
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            UpLoad m = new UpLoad();
+            UpLoad upLoad = new UpLoad();
             HttpFileCollection oFiles = HttpContext.Current.Request.Files;
-            m.Path = "/UpLoad/pic/";
-            m.FileType = "jpg|gif|jpeg|png";
-            m.Sizes = 500;
-            string sMessage = m.SaveAs(oFiles).ToString();
+            upLoad.Path = "/UpLoad/pic/";
+            upLoad.FileType = "jpg|gif|jpeg|png";
+            upLoad.Sizes = 500;
+            string sMessage = upLoad.SaveAs(oFiles);
             SmallPicTextBox.Text = sMessage;
-            m = null;
         }
 
         protected void Button2_Click(object sender, EventArgs e)
         {
-            UpLoad m = new UpLoad();
+            UpLoad upLoad = new UpLoad();
             HttpFileCollection oFiles = HttpContext.Current.Request.Files;
-            m.Path = "/UpLoad/pic/";
-            m.FileType = "jpg|gif|jpeg|png";
-            m.Sizes = 5000;
-            string sMessage = m.SaveAs(oFiles).ToString();
+            upLoad.Path = "/UpLoad/pic/";
+            upLoad.FileType = "jpg|gif|jpeg|png";
+            upLoad.Sizes = 5000;
+            string sMessage = upLoad.SaveAs(oFiles);
             BigPicTextBox.Text = sMessage;
-            m = null;
         }
 
         protected void Button3_Click1(object sender, EventArgs e)
         {
-            UpLoad m = new UpLoad();
+            UpLoad upLoad = new UpLoad();
             HttpFileCollection oFiles = HttpContext.Current.Request.Files;
-            m.Path = "/UpLoad/files/";
-            m.FileType = "rar|doc|pdf|zip";
-            m.Sizes = 500;
-            string sMessage = m.SaveAs(oFiles).ToString();
+            upLoad.Path = "/UpLoad/files/";
+            upLoad.FileType = "rar|doc|pdf|zip";
+            upLoad.Sizes = 500;
+            string sMessage = upLoad.SaveAs(oFiles);
             CpsmsTextBox.Text = sMessage;
-            m = null;
         }
 
         protected void Button4_Click1(object sender, EventArgs e)
         {
-            UpLoad m = new UpLoad();
+            UpLoad upLoad = new UpLoad();
             HttpFileCollection oFiles = HttpContext.Current.Request.Files;
-            m.Path = "/UpLoad/files/";
-            m.FileType = "rar|doc|pdf|zip";
-            m.Sizes = 5000;
-            string sMessage = m.SaveAs(oFiles).ToString();
+            upLoad.Path = "/UpLoad/files/";
+            upLoad.FileType = "rar|doc|pdf|zip";
+            upLoad.Sizes = 5000;
+            string sMessage = upLoad.SaveAs(oFiles);
             CpcsTextBox.Text = sMessage;
-            m = null;
         }
     }
 }
