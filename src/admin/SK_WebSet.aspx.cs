@@ -40,7 +40,7 @@ namespace evleren.admin
                 TipsTextBox.Text = dr["Tips"].ToString();
                 qq1TextBox.Text = dr["qq1"].ToString();
                 msn1TextBox.Text = dr["msn1"].ToString();
-                tel1TextBox.Text = dr["tel1"].ToString(); ;
+                tel1TextBox.Text = dr["tel1"].ToString();
                 email1TextBox.Text = dr["email1"].ToString();
 
             }
@@ -48,7 +48,7 @@ namespace evleren.admin
 
         protected void UpdateButton_Click(object sender, EventArgs e)
         {
-            bool viewFlag = Convert.ToBoolean(this.viewFlagCheckBox.Checked);
+            bool viewFlag = this.viewFlagCheckBox.Checked;
             string SiteName = this.SiteNameTextBox.Text;
             string Domainname = this.DomainnameTextBox.Text;
             string SiteDir = this.SiteDirTextBox.Text;

@@ -34,11 +34,8 @@ namespace evleren.admin.Product
                     Response.End();
                 }
             }
-            else
-            { }
             if (!Page.IsPostBack)
             {
-                string ll = "B5";
                 if (Request["Act"]=="Modify")
                 {
                     string TID=GetSortEditInfo();
@@ -60,7 +57,6 @@ namespace evleren.admin.Product
 
         public string GetSortEditInfo ()
         {
-            string ID="0";
             string PID="0";
 
             // SortID is converted to int before it is joined into the SQL text, so a non-numeric
@@ -74,7 +70,6 @@ namespace evleren.admin.Product
                 SortNameTextBox.Text = row["SortName"].ToString();
                 SequenceTextBox.Text = row["SortSeq"].ToString();
                 FCKeditor1.Value = row["Content"].ToString();
-                ID = row["SortID"].ToString();
                 PID = row["ParentID"].ToString();
             }
             return PID;  
@@ -138,10 +133,10 @@ namespace evleren.admin.Product
             if (Request["act"] == "Modify")
             {
 
-                int IsTJ = 0;
+                int iSequence = 0;
                 if (SequenceTextBox.Text.Trim() != string.Empty)
                 {
-                    IsTJ = System.Convert.ToInt32(SequenceTextBox.Text);
+                    iSequence = System.Convert.ToInt32(SequenceTextBox.Text);
                 }
                 OleDbCommand cmd = conn.CreateCommand();       
                 // OLE DB binds parameters by position, not by name, so the AddWithValue calls must
@@ -150,7 +145,7 @@ namespace evleren.admin.Product
                 cmd.Parameters.AddWithValue("@SortName", SortNameTextBox.Text);
 
                 cmd.Parameters.AddWithValue("@Content", FCKeditor1.Value);
-                // The text itself is sent. Parsing it into IsTJ above only makes a non-numeric,
+                // The text itself is sent. Parsing it into iSequence above only makes a non-numeric,
                 // non-empty value throw before anything is written.
                 cmd.Parameters.AddWithValue("@Sequence", SequenceTextBox.Text);
 
@@ -172,10 +167,10 @@ namespace evleren.admin.Product
                 cmd.Connection = conn;
 
                 conn.Open();
-                int tmp = cmd.ExecuteNonQuery();
+                int rows = cmd.ExecuteNonQuery();
                 // The message appears only when a row was changed, so an unknown SortID gives no
                 // output.
-                if (tmp > 0)
+                if (rows > 0)
                 {
                     Response.Write("修改成功！");
                 }
@@ -184,8 +179,6 @@ namespace evleren.admin.Product
             }
             else
             {
-                int IsTJ = 0;
-
                 OleDbCommand cmd = conn.CreateCommand();
                 cmd.CommandText = "insert into Kr_ProductSort (SortName,Content,SortSeq) values(@SortName,@Content,@Sequence) ";
 
@@ -197,8 +190,8 @@ namespace evleren.admin.Product
                 cmd.Connection = conn;
 
                 conn.Open();
-                int tmp = cmd.ExecuteNonQuery();
-                if (tmp > 0)
+                int rows = cmd.ExecuteNonQuery();
+                if (rows > 0)
                 {
                     Response.Write("添加成功！");
                 }
@@ -224,11 +217,9 @@ namespace evleren.admin.Product
             //限制大小
             upLoad.Sizes = 2000;
             //上传后得到的
-            string filenames = upLoad.SaveAs(files).ToString();
+            string filenames = upLoad.SaveAs(files);
             // The value returned by SaveAs is placed in the field so it is posted with the form.
             BigPicTextBox.Text = filenames;
-            
-            upLoad = null;
         }
 
         protected void TitleTextBox_TextChanged(object sender, EventArgs e)
@@ -238,8 +229,6 @@ namespace evleren.admin.Product
 
         protected void PDRadioButtonList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string radioButtonSelect=PDRadioButtonList.SelectedValue;
-
             // The mode values map to panels the same way UpdateButton_Click maps them to lists: 1
             // uses PDCS1/RadioButtonList1 and 2 uses PDCS2/RadioButtonList2.
             if (PDRadioButtonList.SelectedValue == "0")
