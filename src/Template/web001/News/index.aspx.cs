@@ -53,25 +53,25 @@ namespace evleren.Template.web001.News
         public DataSet GetPage(int pagesize, int pageindex, string field, string tablename, string orderfield, bool taxis, string condition)
         {
 
-            string asd = "";
+            string direction = "";
             if (taxis == true)
             {
-                asd = "asc";
+                direction = "asc";
             }
             else
             {
-                asd = "desc";
+                direction = "desc";
             }
             if (pageindex == 1)
             {
                 string sql = "";
                 if (condition == "")
                 {
-                    sql = "select top " + pagesize + " " + field + " from " + tablename + " order by " + orderfield + " " + asd;
+                    sql = "select top " + pagesize + " " + field + " from " + tablename + " order by " + orderfield + " " + direction;
                 }
                 else
                 {
-                    sql = "select top " + pagesize + " " + field + " from " + tablename + " where " + condition + " order by " + orderfield + " " + asd;
+                    sql = "select top " + pagesize + " " + field + " from " + tablename + " where " + condition + " order by " + orderfield + " " + direction;
                 }
                 return SqlHelper.CreateDataSet(sql);
 
@@ -86,12 +86,12 @@ namespace evleren.Template.web001.News
                     if (taxis == true)
                     {
                         sql = "select top " + pagesize + " " + field + " from " + tablename + " where " + orderfield + ">all" +
-                            "(select top " + pageindex + " " + orderfield + " from " + tablename + " order by " + orderfield + " " + asd + ") order by " + orderfield + " " + asd;
+                            "(select top " + pageindex + " " + orderfield + " from " + tablename + " order by " + orderfield + " " + direction + ") order by " + orderfield + " " + direction;
                     }
                     else
                     {
                         sql = "select top " + pagesize + " " + field + " from " + tablename + " where " + orderfield + "<all" +
-                            "(select top " + pageindex + " " + orderfield + " from " + tablename + " order by " + orderfield + " " + asd + ") order by " + orderfield + " " + asd;
+                            "(select top " + pageindex + " " + orderfield + " from " + tablename + " order by " + orderfield + " " + direction + ") order by " + orderfield + " " + direction;
                     }
                     return SqlHelper.CreateDataSet(sql);
                 }
@@ -101,12 +101,12 @@ namespace evleren.Template.web001.News
                     if (taxis == true)
                     {
                         sql = "select top " + pagesize + " " + field + " from " + tablename + " where " + condition + " and " + orderfield + ">all" +
-                            "(select top " + pageindex + " " + orderfield + " from " + tablename + " where " + condition + " order by " + orderfield + " " + asd + ") order by " + orderfield + " " + asd;
+                            "(select top " + pageindex + " " + orderfield + " from " + tablename + " where " + condition + " order by " + orderfield + " " + direction + ") order by " + orderfield + " " + direction;
                     }
                     else
                     {
                         sql = "select top " + pagesize + " " + field + " from " + tablename + " where " + condition + " and " + orderfield + "<all" +
-                            "(select top " + pageindex + " " + orderfield + " from " + tablename + " where " + condition + " order by " + orderfield + " " + asd + ") order by " + orderfield + " " + asd;
+                            "(select top " + pageindex + " " + orderfield + " from " + tablename + " where " + condition + " order by " + orderfield + " " + direction + ") order by " + orderfield + " " + direction;
                     }
                     return SqlHelper.CreateDataSet(sql);
                 }
@@ -135,7 +135,7 @@ namespace evleren.Template.web001.News
             //定义排序字段
             string OrderField = "id";
             //定义排序方式：Ture:升序、False：降序
-            bool ast = true;
+            bool ascending = true;
             //定义查询条件
             int sortIdValue;
             int.TryParse(SortID, out sortIdValue);
@@ -153,7 +153,7 @@ namespace evleren.Template.web001.News
 
             string UrlTxt = "";
 
-            System.Data.DataSet NewsListDS = GetPage(PageSize, Page_index, Field, TableName, OrderField, ast, Condition);
+            System.Data.DataSet NewsListDS = GetPage(PageSize, Page_index, Field, TableName, OrderField, ascending, Condition);
 
             UrlTxt = UrlTxt + "<link href=" + SiteDir + "/News/css/News.css rel=\"stylesheet\" type=\"text/css\">\r\n";
             UrlTxt += "<ul class='newslist'>\r\n";
@@ -171,7 +171,7 @@ namespace evleren.Template.web001.News
             UrlTxt += "</ul>\r\n";
             int PageNum = 0;//分页数字
 
-            DataSet PageListds = GetPage(10000, 1, Field, TableName, OrderField, ast, Condition);
+            DataSet PageListds = GetPage(10000, 1, Field, TableName, OrderField, ascending, Condition);
             int NewsCounts = PageListds.Tables[0].Rows.Count;
 
             int Num = NewsCounts / PageSize;

@@ -42,18 +42,18 @@ namespace evleren.Template.web001.product
 
 
             //产品栏目列表;
-            string aa = "<div style='float:left;width:100%;height:auto;'>";
+            string OutWeb = "<div style='float:left;width:100%;height:auto;'>";
 
             foreach (DataRow myInfo in ds.Tables[0].Rows)
             {
 
-                aa += myInfo["Content"].ToString();
+                OutWeb += myInfo["Content"].ToString();
 
 
             }
-            aa += "</div>";
-            aa += "<div style='clear:both;'></div>";
-            return aa;
+            OutWeb += "</div>";
+            OutWeb += "<div style='clear:both;'></div>";
+            return OutWeb;
         }
     }
 }

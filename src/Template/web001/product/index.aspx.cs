@@ -276,18 +276,12 @@ namespace evleren.Template.web001.product
         /// <returns></returns>
         public static string BuildProductTable(string SortID)
         {
-            string OutWeb = "";
-            // i is always 1, so the styles below are always written.
-            int i = 1;
-            if (i == 1)
-            {
-                OutWeb = "<style>";
-                OutWeb += ".productlist li{float:left;margin:0px 25px 15px 0px;list-style-type:none;text-align:center;line-height:20px;width:630px;height:110px;border-bottom: solid 1px #aaa;}";
-                OutWeb += ".productlist li img{width:140px;height:110px;border: dotted 0px #ddd;} ";
-                OutWeb += ".productlist li a:hover img{width:140px;height:110px;border: dotted 0px #aaa;} ";
-                OutWeb += ".productlist li a{font-weight:bold;} ";
-                OutWeb += "</style>";
-            }
+            string OutWeb = "<style>";
+            OutWeb += ".productlist li{float:left;margin:0px 25px 15px 0px;list-style-type:none;text-align:center;line-height:20px;width:630px;height:110px;border-bottom: solid 1px #aaa;}";
+            OutWeb += ".productlist li img{width:140px;height:110px;border: dotted 0px #ddd;} ";
+            OutWeb += ".productlist li a:hover img{width:140px;height:110px;border: dotted 0px #aaa;} ";
+            OutWeb += ".productlist li a{font-weight:bold;} ";
+            OutWeb += "</style>";
             OutWeb += "<div class=\"productlist\" style=\"position:relative;float:left;width:100%;border: dotted 0px #f00;\">";
             //标题部分
 
