@@ -133,8 +133,7 @@ namespace evleren.sk
         //显示信息并跳转
         public void message(string msg, string url)
         {
-            HttpResponse Response = System.Web.HttpContext.Current.Response;
-            Response.Write("<script language=javascript>alert('" + msg + "');window.location='" + url + "'</script>");
+            System.Web.HttpContext.Current.Response.Write("<script language=javascript>alert('" + msg + "');window.location='" + url + "'</script>");
         }
 
         //显示信息返回
